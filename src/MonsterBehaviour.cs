@@ -1,0 +1,21 @@
+using UnityEngine;
+using System;
+
+public class MonsterBehaviour : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+	void OnCollisionEnter2D(Collision2D coll) {
+		if (coll.gameObject.tag.Equals ("player")) {
+			coll.gameObject.GetComponent<PlayerController>().PlayerDead();
+		}
+	}
+}

@@ -10,12 +10,12 @@ public class CoinBehaviour : MonoBehaviour {
 	public int coinIndex;
 	public bool isMoving;
 	public Transform collector;
-	public float speed = 5f;
+	public float speed = 20f;
 
 	// Update is called once per frame
 	void Update () {
 		if (isMoving) {
-			transform.position = Vector3.Lerp(transform.position, collector.position, speed * Time.deltaTime);
+			transform.position = Vector3.MoveTowards(transform.position, collector.position, speed * Time.deltaTime);
 		}
 	}
 

@@ -123,5 +123,6 @@ public class CameraController : MonoBehaviour {
 	public void ForcedLock(float x, float y) {
 		forcedLockX = x;
 		forcedLockY = y;
+		isForcedLock = true;
 	}
 }

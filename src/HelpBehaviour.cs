@@ -1,8 +1,7 @@
 /*
  * Lays out a help box sized from the screen height and fades its image and caption in and out
  * together. ShowHelp fades the box in and schedules HideHelp three seconds later.
- * HideHelpCancelInvoke cancels that pending hide, or starts the fade out itself if no hide is
- * pending. Update performs whichever fade was requested last.
+ * HideHelpCancelInvoke cancels that pending hide and starts the fade out at once. Update performs whichever fade was requested last.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -66,14 +65,12 @@ public class HelpBehaviour : MonoBehaviour {
 
     public void HideHelpCancelInvoke() {
         if (IsInvoking()) {
-            // CancelInvoke with no name stops every pending Invoke on this behaviour and leaves
-            // the current alpha as it is.
+            // CancelInvoke with no name stops every pending Invoke on this behaviour.
             CancelInvoke();
-        }else{
-            isChangeColor = true;
-            length = startAlpha = image.color.a;
-            endAlpha = 0;
-            startTime = Time.time;
         }
+        isChangeColor = true;
+        length = startAlpha = image.color.a;
+        endAlpha = 0;
+        startTime = Time.time;
     }
 }

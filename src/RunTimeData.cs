@@ -1,7 +1,7 @@
 /*
  * Static state for the level in progress. SetUp prepares a level for a given number of stars, and
  * ResetRunTimeData clears the current level and progress flags. Neither method changes
- * checkPointPosition or isAllCoinCollected.
+ * checkPointPosition; SetUp also clears isAllCoinCollected.
  */
 using UnityEngine;
 
@@ -23,6 +23,7 @@ public class RunTimeData  {
 		// Makes a new array sized to the level's star count, replacing any earlier array.
 		starFoundIndex = new int[totalStar];
 		isNoFatality = true;
+		isAllCoinCollected = false;
 		isCheckPointReached = isResumeGame = false;
 		starFound = 0;
 	}

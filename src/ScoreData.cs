@@ -40,14 +40,13 @@ public class ScoreData {
 	}
 
 	/// <summary>
-	/// The two flags are ORed with the other score's, and totalStar keeps the higher of the two
-	/// values.
+	/// The two flags are ORed with the other score's, and totalStar is counted from the merged
+	/// flags.
 	/// </summary>
 	public void Merge(ScoreData anotherScore) {
 		isNoFatality = anotherScore.isNoFatality || isNoFatality;
 		isCollectAllCoin = anotherScore.isCollectAllCoin || isCollectAllCoin;
-		if (totalStar < anotherScore.totalStar)
-			totalStar = anotherScore.totalStar;
+		CalculateTotalStar ();
 	}
 
 	public string GetString() {

@@ -130,7 +130,7 @@ public class UILoseBehaviour : MonoBehaviour {
 
     public void OnClickButtonLevelSelect() {
         RunTimeData.ResetRunTimeData();
-        RunTimeData.targetScene = "level_select";
+        RunTimeData.targetScene = "world_one_level_select";
         Application.LoadLevel("loading");
     }
 }

@@ -48,11 +48,93 @@ static class Game
         return go;
     }
 
+    /// <summary>The level built by the last load of a scene registered with AddLevel.</summary>
+    public static Level level;
+
+    /// <summary>Registers a level scene with the given number of coins, and the loading scene.</summary>
+    public static void AddLevel(string name, int coins = 1)
+    {
+        Engine.AddScene(name, () => level = new Level(coins));
+        Engine.AddScene("loading", () => Make("Loading", null, "Untagged", typeof(UnityEngine.UI.Text), typeof(LoadingBehaviour)));
+    }
+
+    /// <summary>Opens a level as the level select does, and runs its first frame.</summary>
+    public static Level Play(int number, int coins = 1)
+    {
+        AddLevel("level_" + number, coins);
+        RunTimeData.currentLevel = number;
+        Engine.LoadScene("level_" + number);
+        Engine.Step();
+        return level;
+    }
+
+    /// <summary>Sends a contact from other to target: a trigger with other's collider, or a
+    /// collision at point.</summary>
+    public static void Touch(Component target, Component other, string message = "OnTriggerEnter2D")
+    {
+        target.gameObject.SendMessage(message, other.GetComponent<Collider2D>());
+    }
+
+    public static void Hit(Component target, Component other, Vector2 point, string message = "OnCollisionEnter2D")
+    {
+        target.gameObject.SendMessage(message, new Collision2D(other.GetComponent<Collider2D>(), point));
+    }
+
     /// <summary>Loads a scene made of build alone, then runs one frame so its Starts run.</summary>
     public static void Scene(string name, Action build)
     {
         Engine.AddScene(name, build);
         Engine.LoadScene(name);
         Engine.Step();
+    }
+}
+
+/// <summary>A level as a scene sets it up: camera with backgrounds, control and win canvases, coins
+/// under one parent flying to a collector on the camera, and the player.</summary>
+class Level
+{
+    public readonly PlayerController player;
+    public readonly CameraController camera;
+    public readonly GameObject controls;
+    public readonly Canvas win;
+    public readonly Transform coins;
+    public readonly CoinDestroyer collector;
+
+    public Level(int coinCount)
+    {
+        camera = Game.Make("Main Camera", null, "MainCamera", typeof(Camera), typeof(CameraController)).GetComponent<CameraController>();
+        camera.background1 = new GameObject("Background1").transform;
+        camera.background2 = new GameObject("Background2").transform;
+        camera.maxX = 100;
+        camera.cameraSpeed = 0.1f;
+        controls = Game.Make("CanvasController", null, "Untagged", typeof(Canvas), typeof(UnityEngine.UI.GraphicRaycaster), typeof(CanvasGroup));
+        win = Game.Make("CanvasWinUI", null, "Untagged", typeof(Canvas), typeof(UnityEngine.UI.GraphicRaycaster)).GetComponent<Canvas>();
+        win.enabled = false;
+        for (int i = 0; i < 4; i++)
+            Game.Make("WinChild" + i, win.transform, "Untagged", typeof(UnityEngine.UI.Image)).GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 0.3f);
+        collector = Game.Make("Collector", camera.transform, "Untagged", typeof(BoxCollider2D), typeof(CoinDestroyer)).GetComponent<CoinDestroyer>();
+        collector.textCoin = Game.Make("TextCoin", null, "Untagged", typeof(UnityEngine.UI.Text)).GetComponent<UnityEngine.UI.Text>();
+        collector.imageBar = Game.Make("BarCoin", null, "Untagged", typeof(UnityEngine.UI.Image)).GetComponent<UnityEngine.UI.Image>();
+        coins = new GameObject("Coins").transform;
+        for (int i = 0; i < coinCount; i++)
+        {
+            CoinBehaviour coin = Game.Make("Coin" + i, coins, "coin", typeof(CircleCollider2D), typeof(CoinBehaviour)).GetComponent<CoinBehaviour>();
+            coin.transform.position = new Vector3(3 + i, 1, 0);
+            coin.coinIndex = i;
+            coin.collector = collector.transform;
+        }
+        player = Game.Make("Player", null, "player", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(CircleCollider2D),
+            typeof(AudioSource), typeof(AudioSource), typeof(Animator), typeof(SpriteRenderer), typeof(PlayerController)).GetComponent<PlayerController>();
+        player.transform.position = new Vector3(0, 1, -1);
+        // No ground is detected here: gravity off keeps the player on its line.
+        player.GetComponent<Rigidbody2D>().gravityScale = 0;
+        player.cameraController = camera;
+        player.canvasController = controls.GetComponent<Canvas>();
+        player.canvasWinUI = win;
+        player.coinParent = coins;
+        player.playerSpeed = 5;
+        player.jumpPower = 400;
+        player.spriteDead = new Sprite();
+        camera.targetPlayer = player.transform;
     }
 }

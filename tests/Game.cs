@@ -48,6 +48,20 @@ static class Game
         return go;
     }
 
+    /// <summary>A new object at (x, y) with the given tag, components and, last, T.</summary>
+    public static T Put<T>(float x, float y, string tag = "Untagged", params Type[] components) where T : Component
+    {
+        GameObject go = Make(typeof(T).Name, null, tag, components);
+        go.transform.position = new Vector3(x, y, 0);
+        return go.AddComponent<T>();
+    }
+
+    /// <summary>The objects of the loaded scene, for those the scripts make without a reference.</summary>
+    public static System.Collections.Generic.List<GameObject> Objects()
+    {
+        return (System.Collections.Generic.List<GameObject>)typeof(Engine).GetField("objects", Static).GetValue(null);
+    }
+
     /// <summary>The level built by the last load of a scene registered with AddLevel.</summary>
     public static Level level;
 

@@ -261,3 +261,99 @@ public class LevelTests
         Assert.False(Game.Music().isPlaying);
     }
 }
+
+public class CameraAndSoundTests
+{
+    [Fact]
+    public void CameraFollowsAheadWithinItsClampsAndLockedAreas()
+    {
+        Game.Fresh();
+        GameData.LoadData();
+        Level level = Game.Play(1);
+        Transform camera = level.camera.transform, player = level.player.transform;
+        level.camera.y_max = new[] { 8f };
+        level.camera.y_min = new[] { 7f };
+        player.position = new Vector3(20, 1, -1);
+        Engine.Step(100);
+        Assert.Equal(20 + 1920f / 1080 / 4 * 6, camera.position.x, 1);
+        Assert.Equal(6, camera.position.y, 1);
+        player.position = new Vector3(200, 20, -1);
+        Engine.Step(100);
+        Assert.Equal(100, camera.position.x, 1);
+        Assert.Equal(20, camera.position.y, 1);
+        Assert.Equal(20 - 1.4f, level.camera.background1.position.y, 1);
+        Assert.Equal(level.camera.background1.position.y, level.camera.background2.position.y);
+
+        GameObject area = new GameObject("CameraLockedArea1");
+        Game.Touch(level.player, area.AddComponent<BoxCollider2D>());
+        Engine.Step(100);
+        Assert.Equal(8, camera.position.y, 1);
+        Game.Touch(level.player, area.transform, "OnTriggerExit2D");
+        level.player.leftPointerDown();
+        player.position = new Vector3(-10, 20, -1);
+        Engine.Step(100);
+        Assert.Equal(20, camera.position.y, 1);
+        Assert.Equal(0, camera.position.x, 1);
+    }
+
+    [Fact]
+    public void BackgroundsScrollersAndFollowersTrackTheirTargetsAndPinchZooms()
+    {
+        Game.Fresh();
+        BackgroundBehaviour background = null;
+        BackgroundScroller scroller = null;
+        GroundScroller ground = null;
+        FollowBehaviour follower = null;
+        Transform camera = null;
+        Game.Scene("level_1", () =>
+        {
+            camera = Game.Put<PinchZoom>(0, 0, "MainCamera", typeof(Camera)).transform;
+            background = Game.Put<BackgroundBehaviour>(0, 0);
+            background.cameraTransform = camera;
+            background.speed = 0.5f;
+            scroller = Game.Put<BackgroundScroller>(19.95f, 0);
+            scroller.speed = 5;
+            scroller.startPos = 20;
+            scroller.endPos = -20;
+            ground = Game.Put<GroundScroller>(-23.6f, 0);
+            follower = Game.Put<FollowBehaviour>(0, 0);
+            follower.targetTransform = camera;
+            follower.x_distance = 1;
+            follower.y_distance = 2;
+        });
+        camera.position = new Vector3(2, 3, 0);
+        Input.touches = new[] { new Touch { deltaPosition = new Vector2(-2, 0) }, new Touch { position = new Vector2(100, 0), deltaPosition = new Vector2(2, 0) } };
+        Engine.Step();
+        Assert.Equal(1, background.transform.position.x);
+        Assert.Equal(new Vector3(3, 5, 0).ToString(), follower.transform.position.ToString());
+        Assert.Equal(23.5f, ground.transform.position.x);
+        Assert.Equal(3, camera.GetComponent<Camera>().orthographicSize);
+        Engine.Step(400);
+        Assert.InRange(scroller.transform.position.x, 19.7f, 19.8f);
+    }
+
+    [Fact]
+    public void MusicSwitchesBetweenMenusAndLevelsAndSoundsPlayOnlyWithSoundOn()
+    {
+        Game.Fresh();
+        GameData.LoadData();
+        Assert.Equal(1, Game.Music().volume);
+        PlayerController player = Game.Play(1).player;
+        Assert.Equal("winterland_1344997854", Game.Music().clip.name);
+        Assert.Equal(0.3f, Game.Music().volume);
+        Assert.True(Game.Music().isPlaying);
+        AudioSource jingle = Game.Put<AudioBehavior>(0, 0, "Untagged", typeof(AudioSource)).GetComponent<AudioSource>();
+        Engine.Step();
+        Assert.True(jingle.isPlaying);
+        GameData.PlayMainMenuMusic();
+        Assert.Equal("Groddle_Forest_Theme", Game.Music().clip.name);
+        Assert.Equal(1, Game.Music().volume);
+
+        GameData.SetPlaySoundEffect(false);
+        jingle = Game.Put<AudioBehavior>(0, 0, "Untagged", typeof(AudioSource)).GetComponent<AudioSource>();
+        Engine.Step();
+        Assert.False(jingle.isPlaying);
+        player.upTouchDown();
+        Assert.False(player.GetComponents<AudioSource>()[0].isPlaying);
+    }
+}

@@ -61,4 +61,163 @@ public class MechanicsTests
         lever.LeverAct();
         Assert.Equal("leverLeft", lever.GetComponent<SpriteRenderer>().sprite.name);
     }
+
+    static string Sprite(Component lever)
+    {
+        Sprite sprite = lever.GetComponent<SpriteRenderer>().sprite;
+        return sprite == null ? null : sprite.name;
+    }
+
+    [Fact]
+    public void LeversMoveTheirObjectsOnlyWhileThePlayerTouchesThem()
+    {
+        Game.Fresh();
+        LeverLeftRight leftRight = null;
+        LeverPhysicsLeftRight physicsLeftRight = null;
+        LeverPhysicsUpDown physicsUpDown = null;
+        Game.Scene("level_1", () =>
+        {
+            leftRight = Game.Put<LeverLeftRight>(0, 0, "Untagged", typeof(SpriteRenderer));
+            leftRight.controlledObject = Game.Put<MoveLeftRightControlled>(0, 0);
+            leftRight.controlledObject.leftPos = -2;
+            leftRight.controlledObject.speed = 4;
+            physicsLeftRight = Game.Put<LeverPhysicsLeftRight>(0, 0, "Untagged", typeof(SpriteRenderer));
+            physicsLeftRight.left = "leverLeft";
+            physicsLeftRight.right = "leverRight";
+            physicsLeftRight.controlledObject = Game.Put<PhysicsLeftRightControlled>(0, 0, "Untagged", typeof(Rigidbody2D));
+            physicsLeftRight.controlledObject.GetComponent<Rigidbody2D>().isKinematic = true;
+            physicsLeftRight.controlledObject.rightPos = 2;
+            physicsLeftRight.controlledObject.leftPos = -2;
+            physicsLeftRight.controlledObject.speed = 4;
+            physicsLeftRight.isLeverLeft = true;
+            physicsUpDown = Game.Put<LeverPhysicsUpDown>(0, 0, "Untagged", typeof(SpriteRenderer));
+            physicsUpDown.right = "leverRight";
+            physicsUpDown.isLeverLeft = true;
+            physicsUpDown.controlledObject = Game.Put<PhysicsUpDownControlled>(0, 0, "Untagged", typeof(Rigidbody2D));
+            physicsUpDown.controlledObject.bottomPos = -100;
+            physicsUpDown.controlledObject.topPos = 1;
+            physicsUpDown.controlledObject.forceValue = 1;
+            physicsUpDown.controlledObject.speed = 3;
+        });
+        GameObject player = Player();
+        leftRight.LeverAct();
+        Assert.Null(Sprite(leftRight));
+        foreach (Component lever in new Component[] { leftRight, physicsLeftRight, physicsUpDown })
+        {
+            Game.Touch(lever, player.transform);
+            lever.gameObject.SendMessage("LeverAct", null);
+        }
+        Engine.Step(60);
+        Assert.Equal("leverLeft", Sprite(leftRight));
+        Assert.Equal(-2, leftRight.controlledObject.transform.localPosition.x);
+        Assert.Equal("leverRight", Sprite(physicsLeftRight));
+        Assert.Equal(2, physicsLeftRight.controlledObject.transform.position.x);
+        Assert.Equal("leverRight", Sprite(physicsUpDown));
+        Assert.Equal(1, physicsUpDown.controlledObject.transform.position.y);
+        Assert.True(physicsUpDown.controlledObject.GetComponent<Rigidbody2D>().isKinematic);
+
+        Game.Touch(physicsUpDown, player.transform, "OnTriggerExit2D");
+        physicsUpDown.LeverAct();
+        Assert.Equal("leverRight", Sprite(physicsUpDown));
+        foreach (Component lever in new Component[] { leftRight, physicsLeftRight, physicsUpDown })
+            Game.Touch(lever, player.transform);
+        leftRight.LeverAct();
+        physicsLeftRight.LeverAct();
+        physicsUpDown.LeverAct();
+        Engine.Step(60);
+        Assert.Equal(0, leftRight.controlledObject.transform.localPosition.x);
+        Assert.Equal(-2, physicsLeftRight.controlledObject.transform.position.x);
+        Assert.InRange(physicsUpDown.controlledObject.GetComponent<Rigidbody2D>().velocity.y, -3.2f, -3f);
+    }
+
+    [Fact]
+    public void LeverUpDownCyclesUpStopDownStopAndGoesBackToTheMiddleWhenAMoveEnds()
+    {
+        Game.Fresh();
+        LeverUpDown lever = null;
+        Game.Scene("level_1", () =>
+        {
+            lever = Game.Put<LeverUpDown>(0, 0, "Untagged", typeof(SpriteRenderer));
+            lever.imageLeft = "leverLeft";
+            lever.imageRight = "leverRight";
+            lever.imageMid = "leverMid";
+            lever.controlledObject = Game.Put<MoveUpDownControlled>(0, 0);
+            lever.controlledObject.lever = lever;
+            lever.controlledObject.topPos = 2;
+            lever.controlledObject.bottomPos = -2;
+            lever.controlledObject.speed = 2;
+        });
+        Game.Touch(lever, Player().transform);
+        Transform platform = lever.controlledObject.transform;
+        lever.LeverAct();
+        Assert.Equal("leverLeft", Sprite(lever));
+        Engine.Step(26);
+        Assert.Equal(1, platform.localPosition.y, 1);
+        lever.LeverAct();
+        Assert.Null(Sprite(lever));
+        Engine.Step(10);
+        Assert.Equal(1, platform.localPosition.y, 1);
+        lever.LeverAct();
+        Assert.Equal("leverRight", Sprite(lever));
+        Engine.Step(100);
+        Assert.Equal(-2, platform.localPosition.y);
+        Assert.False(lever.isActive);
+        Assert.Null(Sprite(lever));
+        lever.LeverAct();
+        Engine.Step(150);
+        Assert.Equal(2, platform.localPosition.y);
+    }
+
+    [Fact]
+    public void PressureSwitchesOpenAGateTurnRotatorsAndSendAPlatform()
+    {
+        Game.Fresh();
+        GameData.LoadData();
+        SwitchBehaviour gateSwitch = null;
+        Switch2 rotatorSwitch = null;
+        Switch3 platformSwitch = null;
+        RotatePhysicsBehaviour rotator = null;
+        Game.Scene("level_1", () =>
+        {
+            System.Type[] parts = { typeof(SpriteRenderer), typeof(AudioSource) };
+            gateSwitch = Game.Put<SwitchBehaviour>(0, 0, "Untagged", parts);
+            gateSwitch.tagActivator = new[] { "crate_1", "player" };
+            gateSwitch.pressed = "leverRight";
+            gateSwitch.gate = Game.Put<GateUpDown>(0, 1);
+            gateSwitch.gate.topPos = 3;
+            gateSwitch.gate.speed = 5;
+            rotatorSwitch = Game.Put<Switch2>(0, 0, "Untagged", parts);
+            rotatorSwitch.tagActivator = new[] { "player" };
+            rotatorSwitch.isClockWise = true;
+            rotatorSwitch.controlledObject = new GameObject("Wheels");
+            rotator = Game.Make("Wheel", rotatorSwitch.controlledObject.transform, "Untagged", typeof(Rigidbody2D)).AddComponent<RotatePhysicsBehaviour>();
+            rotator.enabled = false;
+            rotator.rotationTime = 4;
+            platformSwitch = Game.Put<Switch3>(0, 0, "Untagged", parts);
+            platformSwitch.tagActivator = new[] { "player" };
+            platformSwitch.controlledPhysics = Game.Put<PhysicsLeftRightControlled>(0, 0, "Untagged", typeof(Rigidbody2D));
+            platformSwitch.controlledPhysics.GetComponent<Rigidbody2D>().isKinematic = true;
+            platformSwitch.controlledPhysics.rightPos = 2;
+            platformSwitch.controlledPhysics.speed = 4;
+        });
+        Transform player = Player().transform;
+        foreach (Component pressure in new Component[] { gateSwitch, rotatorSwitch, platformSwitch })
+            Game.Hit(pressure, player, new Vector2(0, 0));
+        Assert.Equal("leverRight", gateSwitch.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.True(gateSwitch.GetComponent<AudioSource>().isPlaying);
+        Assert.True(rotator.enabled && rotator.isRight);
+        Engine.Step(50);
+        Assert.Equal(3, gateSwitch.gate.transform.position.y);
+        Assert.Equal(270, rotator.transform.rotation.eulerAngles.z, 0);
+        Assert.Equal(2, platformSwitch.controlledPhysics.transform.position.x);
+
+        foreach (Component pressure in new Component[] { gateSwitch, rotatorSwitch, platformSwitch })
+            Game.Hit(pressure, player, new Vector2(0, 0), "OnCollisionExit2D");
+        Assert.False(rotator.enabled);
+        Engine.Step(95);
+        Assert.Equal(3, gateSwitch.gate.transform.position.y);
+        Assert.Equal(0, platformSwitch.controlledPhysics.transform.position.x);
+        Engine.Step(30);
+        Assert.Equal(1, gateSwitch.gate.transform.position.y);
+    }
 }

@@ -211,3 +211,53 @@ public class MenuTests
         Assert.Equal(0, RunTimeData.currentLevel);
     }
 }
+
+public class LayoutTests
+{
+    [Theory]
+    [InlineData(typeof(BackButtonBehaviour), 194.4f, 108, 116.64f, -64.8f)]
+    [InlineData(typeof(ButtonBackWorldSelect), 194.4f, 108, 116.64f, -64.8f)]
+    [InlineData(typeof(BarCoinBehaviour), 360, 90, -189, -54)]
+    [InlineData(typeof(ButtonDownBehaviour), 216, 216, 614.4f, -410.4f)]
+    [InlineData(typeof(ButtonHomeBehaviour), 216, 216, -830.4f, 410.4f)]
+    [InlineData(typeof(ButtonLeftBehaviour), 216, 216, -852, -410.4f)]
+    [InlineData(typeof(ButtonRightBehaviour), 216, 216, -614.4f, -410.4f)]
+    [InlineData(typeof(ButtonUpBehavior), 216, 216, 852, -410.4f)]
+    [InlineData(typeof(ButtonPauseBehaviour), 100, 100, 55, -55)]
+    [InlineData(typeof(ButtonPlayBehaviour), 648, 216, 0, 324)]
+    [InlineData(typeof(ButtonRateBehaviour), 216, 216, 129.6f, 129.6f)]
+    [InlineData(typeof(ButtonSoundBehaviour), 216, 216, -129.6f, 129.6f)]
+    [InlineData(typeof(CoinImageBehavior), 18, 18, -10.8f, 0)]
+    [InlineData(typeof(HelpBehaviour), 648, 324, 0, 108)]
+    [InlineData(typeof(LabelDistanceBehaviour), 0, 0, 960, 0)]
+    [InlineData(typeof(LevelButton), 216, 216, 0, 0)]
+    [InlineData(typeof(LoadingBehaviour), 1920, 270, 0, 0)]
+    [InlineData(typeof(PanelScrollBehaviour), 6480, 1080, 3240, 0)]
+    [InlineData(typeof(ScrollViewBehaviour), 1920, 1080, 0, 0)]
+    [InlineData(typeof(TitleBehaviour), 1920, 216, 0, 324)]
+    [InlineData(typeof(UILoseBehaviour), 1036.8f, 864, 0, 0)]
+    [InlineData(typeof(UIPauseBehaviour), 1036.8f, 864, 0, 0)]
+    [InlineData(typeof(UIWinBehaviour), 1260, 900, 0, 0)]
+    [InlineData(typeof(WorldButton), 864, 648, 0, 0)]
+    public void LayoutSizesAndPlacesItsElementFromTheScreen(System.Type script, float width, float height, float x, float y)
+    {
+        Game.Fresh();
+        Screen.dpi = 320;
+        RectTransform element = null;
+        Game.Scene("main_menu", () =>
+        {
+            GameObject go = Game.Make(script.Name, null, "Untagged", typeof(Image), typeof(Text), typeof(Outline), typeof(Shadow), typeof(Button));
+            for (int i = 0; i < 2; i++)
+                Game.Make("Child", go.transform, "Untagged", typeof(Text));
+            object layout = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(go, null);
+            foreach (string field in new[] { "size", "width", "height" })
+                script.GetField(field)?.SetValue(layout, field == "size" ? 0.2f : 2f);
+            element = (RectTransform)go.transform;
+        });
+        Screen.dpi = 160;
+        Assert.Equal(width, element.sizeDelta.x, 1);
+        Assert.Equal(height, element.sizeDelta.y, 1);
+        Assert.Equal(x, element.anchoredPosition.x, 1);
+        Assert.Equal(y, element.anchoredPosition.y, 1);
+    }
+}

@@ -56,6 +56,19 @@ static class Game
         return go.AddComponent<T>();
     }
 
+    /// <summary>A physics body at (x, y) with T, kept off gravity.</summary>
+    public static T Body<T>(float x, float y) where T : Component
+    {
+        T thing = Put<T>(x, y, "Untagged", typeof(Rigidbody2D));
+        thing.GetComponent<Rigidbody2D>().gravityScale = 0;
+        return thing;
+    }
+
+    public static GameObject Player()
+    {
+        return Make("Player", null, "player", typeof(BoxCollider2D), typeof(Rigidbody2D));
+    }
+
     /// <summary>The objects of the loaded scene, for those the scripts make without a reference.</summary>
     public static System.Collections.Generic.List<GameObject> Objects()
     {

@@ -3,18 +3,6 @@ using Xunit;
 
 public class HazardTests
 {
-    static GameObject Player()
-    {
-        return Game.Make("Player", null, "player", typeof(BoxCollider2D), typeof(Rigidbody2D));
-    }
-
-    static T Body<T>(float x, float y) where T : Component
-    {
-        T thing = Game.Put<T>(x, y, "Untagged", typeof(Rigidbody2D));
-        thing.GetComponent<Rigidbody2D>().gravityScale = 0;
-        return thing;
-    }
-
     [Fact]
     public void RotatorsTurnAndOrbitAtTheirRates()
     {
@@ -31,10 +19,10 @@ public class HazardTests
             spinner = Game.Put<RotateBehaviour>(0, 0);
             spinner.rotationSpeed = 90;
             spinner.isRight = true;
-            wheel = Body<RotatePhysicsBehaviour>(0, 0);
+            wheel = Game.Body<RotatePhysicsBehaviour>(0, 0);
             wheel.rotationTime = 4;
             orbiter = Game.Put<RotateAroundBehaviour>(0, 0);
-            physicsOrbiter = Body<RotateAroundPhysics>(0, 0);
+            physicsOrbiter = Game.Body<RotateAroundPhysics>(0, 0);
             foreach (dynamic orbit in new object[] { orbiter, physicsOrbiter })
             {
                 orbit.radius = 2;
@@ -95,7 +83,7 @@ public class HazardTests
             respawning.tag_object = "water";
             breaking = Game.Put<ChildBehaviour>(0, 0);
         });
-        Transform player = Player().transform;
+        Transform player = Game.Player().transform;
         Game.Touch(bridge, player);
         Game.Touch(trap, player);
         Assert.False(trap.rigidbody_2d.isKinematic);
@@ -128,17 +116,17 @@ public class HazardTests
         Game.Fresh();
         GameData.LoadData();
         Level level = Game.Play(1);
-        MosterLeftRightPhysics walker = Body<MosterLeftRightPhysics>(0, 0);
+        MosterLeftRightPhysics walker = Game.Body<MosterLeftRightPhysics>(0, 0);
         walker.gameObject.AddComponent<SpriteRenderer>();
         walker.speed = 1;
         KillableBehaviour head = Game.Make("Head", walker.transform, "Untagged", typeof(BoxCollider2D), typeof(KillableBehaviour)).GetComponent<KillableBehaviour>();
         GameObject sting = Game.Make("Sting", walker.transform, "enemy", typeof(BoxCollider2D));
-        MonsterJumpLeftRight jumper = Body<MonsterJumpLeftRight>(2, 0);
+        MonsterJumpLeftRight jumper = Game.Body<MonsterJumpLeftRight>(2, 0);
         jumper.left = -1;
         jumper.right = 1;
         jumper.jumpForceX = 50;
         jumper.jumpForceY = 100;
-        MonsterMoveLeftRightPhysics pacer = Body<MonsterMoveLeftRightPhysics>(-2, 0);
+        MonsterMoveLeftRightPhysics pacer = Game.Body<MonsterMoveLeftRightPhysics>(-2, 0);
         pacer.speed = 2;
         pacer.leftPos = -1;
         pacer.rightPos = 1;
@@ -192,7 +180,7 @@ public class HazardTests
             spring = Game.Put<SpringBehaviour>(0, 0, "Untagged", typeof(SpriteRenderer), typeof(AudioSource));
             spring.forceValue = 500;
         });
-        GameObject player = Player();
+        GameObject player = Game.Player();
         Game.Hit(spring, player.transform, new Vector2(0, 0.5f));
         Assert.Equal(10, player.GetComponent<Rigidbody2D>().velocity.y);
         Assert.True(spring.GetComponent<AudioSource>().isPlaying);
@@ -215,7 +203,7 @@ public class HazardTests
             detector = Game.Put<WaterDetector>(2, 0);
             detector.transform.parent = water.transform;
         });
-        Rigidbody2D stone = Body<BoxCollider2D>(2, 1).GetComponent<Rigidbody2D>();
+        Rigidbody2D stone = Game.Body<BoxCollider2D>(2, 1).GetComponent<Rigidbody2D>();
         stone.velocity = new Vector2(0, -40);
         Game.Touch(detector, stone);
         Engine.Step();
@@ -243,7 +231,7 @@ public class HazardTests
             wall = Game.Put<TransparentWall>(0, 0, "Untagged", typeof(SpriteRenderer));
             Game.Make("Brick", wall.transform, "Untagged", typeof(SpriteRenderer));
         });
-        GameObject player = Player();
+        GameObject player = Game.Player();
         Game.Touch(wall, player.transform);
         Engine.Step(25);
         Assert.Equal(0.5f, wall.GetComponent<SpriteRenderer>().color.a, 1);
@@ -262,7 +250,7 @@ public class HazardTests
         VehicleMoveLeftRight cart = null;
         Game.Scene("level_1", () =>
         {
-            car = Body<VehicleBehaviour>(0, 0);
+            car = Game.Body<VehicleBehaviour>(0, 0);
             car.maxSpeed = 3;
             cart = Game.Put<VehicleMoveLeftRight>(0, 0);
             cart.wheel1 = Game.Put<HingeJoint2D>(0, 0);

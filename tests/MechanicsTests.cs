@@ -4,11 +4,6 @@ using Xunit;
 
 public class MechanicsTests
 {
-    static GameObject Player()
-    {
-        return Game.Make("Player", null, "player", typeof(BoxCollider2D), typeof(Rigidbody2D));
-    }
-
     static HelpBehaviour HelpBox()
     {
         GameObject box = Game.Make("Help", null, "Untagged", typeof(Image));
@@ -46,7 +41,7 @@ public class MechanicsTests
             lever.controlledObject.bottomPos = -2;
             lever.controlledObject.speed = 4;
         });
-        GameObject player = Player();
+        GameObject player = Game.Player();
         Game.Touch(lever, player.transform);
         Engine.Step(25);
         Assert.True(lever.helpText.GetComponent<Image>().color.a > 0);
@@ -99,7 +94,7 @@ public class MechanicsTests
             physicsUpDown.controlledObject.forceValue = 1;
             physicsUpDown.controlledObject.speed = 3;
         });
-        GameObject player = Player();
+        GameObject player = Game.Player();
         leftRight.LeverAct();
         Assert.Null(Sprite(leftRight));
         foreach (Component lever in new Component[] { leftRight, physicsLeftRight, physicsUpDown })
@@ -147,7 +142,7 @@ public class MechanicsTests
             lever.controlledObject.bottomPos = -2;
             lever.controlledObject.speed = 2;
         });
-        Game.Touch(lever, Player().transform);
+        Game.Touch(lever, Game.Player().transform);
         Transform platform = lever.controlledObject.transform;
         lever.LeverAct();
         Assert.Equal("leverLeft", Sprite(lever));
@@ -200,7 +195,7 @@ public class MechanicsTests
             platformSwitch.controlledPhysics.rightPos = 2;
             platformSwitch.controlledPhysics.speed = 4;
         });
-        Transform player = Player().transform;
+        Transform player = Game.Player().transform;
         foreach (Component pressure in new Component[] { gateSwitch, rotatorSwitch, platformSwitch })
             Game.Hit(pressure, player, new Vector2(0, 0));
         Assert.Equal("leverRight", gateSwitch.GetComponent<SpriteRenderer>().sprite.name);

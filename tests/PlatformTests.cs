@@ -3,13 +3,6 @@ using Xunit;
 
 public class PlatformTests
 {
-    static T Body<T>(float x, float y) where T : Component
-    {
-        T mover = Game.Put<T>(x, y, "Untagged", typeof(Rigidbody2D));
-        mover.GetComponent<Rigidbody2D>().isKinematic = true;
-        return mover;
-    }
-
     [Fact]
     public void TimedPlatformsTravelToTheirEndsAndTurnOrLoop()
     {
@@ -43,15 +36,15 @@ public class PlatformTests
             obstacleY.upSpeed = 2;
             obstacleY.downSpeed = 4;
             obstacleY.isUpDirection = true;
-            up = Body<MoveUpPhysics>(0, 0);
+            up = Game.Body<MoveUpPhysics>(0, 0);
             up.topPos = 1;
             up.bottomPos = -1;
             up.speed = 1;
-            down = Body<MoveDownPhysics>(0, 0);
+            down = Game.Body<MoveDownPhysics>(0, 0);
             down.topPos = 1;
             down.bottomPos = -1;
             down.speed = 1;
-            shuttle = Body<MoveLeftRightPhysic2>(0, 0);
+            shuttle = Game.Body<MoveLeftRightPhysic2>(0, 0);
             shuttle.leftPos = -1;
             shuttle.rightPos = 1;
             shuttle.speed = 1;
@@ -97,7 +90,7 @@ public class PlatformTests
             lift.speed = 4;
             liftTrigger = Game.Put<MoveUpStopTrigger>(0, 0);
             liftTrigger.script_ = lift;
-            elevator = Body<MoveVerticalPhysics>(0, 0);
+            elevator = Game.Body<MoveVerticalPhysics>(0, 0);
             elevator.topPos = 1;
             elevator.bottomPos = -1;
             elevator.speed = 2;
@@ -108,17 +101,18 @@ public class PlatformTests
             pusher = Game.Put<MoveLeftRightPhysic>(0, 0, "Untagged", typeof(Rigidbody2D));
             pusher.GetComponent<Rigidbody2D>().gravityScale = 0;
             pusher.speed = 2;
-            sinking = Body<MoveOnPlayerTouch>(0, 0);
+            sinking = Game.Body<MoveOnPlayerTouch>(0, 0);
             sinking.speed = 1;
             sliding = Game.Put<MoveOnPlayerTouch2>(0, 0);
             sliding.direction = MoveOnPlayerTouch2.RIGHT;
             sliding.speed = 1;
             balance = Game.Put<BalanceBehaviour>(0, 0);
             for (int i = 0; i < 2; i++)
-                Body<MoveOnPlayerTouch>(0, 0).transform.parent = balance.transform;
+                Game.Body<MoveOnPlayerTouch>(0, 0).transform.parent = balance.transform;
             balance.transform.GetChild(0).GetComponent<MoveOnPlayerTouch>().speed = 1;
             upright = Game.Put<PlatformInteractable>(0, 0, "Untagged", typeof(Rigidbody2D));
-            dropping = Body<Rigidbody2DBehaviour>(0, 0);
+            dropping = Game.Body<Rigidbody2DBehaviour>(0, 0);
+            dropping.GetComponent<Rigidbody2D>().isKinematic = true;
             dropping.changeCenterOfMass = true;
             dropping.center_of_mass = new Vector2(0.5f, 0);
             holding = Game.Put<PhysicsKinematicOnTrigger>(0, 0, "Untagged", typeof(Rigidbody2D));

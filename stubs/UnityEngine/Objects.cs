@@ -54,8 +54,6 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             return copy;
         }
-
-        public override string ToString() { return name; }
     }
 
     public class GameObject : Object
@@ -159,7 +157,7 @@ namespace UnityEngine
 
         public Vector3 localPosition { get { return local; } set { local = value; } }
 
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles => rotation.eulerAngles;
 
         /// <summary>Setting it keeps the world position.</summary>
         public Transform parent

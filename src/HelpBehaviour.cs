@@ -1,7 +1,8 @@
 /*
  * Lays out a help box sized from the screen height and fades its image and caption in and out
  * together. ShowHelp fades the box in and schedules HideHelp three seconds later.
- * HideHelpCancelInvoke cancels that pending hide and starts the fade out at once. Update performs whichever fade was requested last.
+ * HideHelpCancelInvoke cancels that pending hide and starts the fade out at once. Update
+ * performs whichever fade was requested last.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -68,9 +69,6 @@ public class HelpBehaviour : MonoBehaviour {
             // CancelInvoke with no name stops every pending Invoke on this behaviour.
             CancelInvoke();
         }
-        isChangeColor = true;
-        length = startAlpha = image.color.a;
-        endAlpha = 0;
-        startTime = Time.time;
+        HideHelp();
     }
 }

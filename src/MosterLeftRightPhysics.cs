@@ -14,11 +14,11 @@ public class MosterLeftRightPhysics : MonoBehaviour {
         rigidbody_2D = gameObject.GetComponent<Rigidbody2D>();
         if (isLeft)
         {
-            transform.rotation = new Quaternion(0.0f, leftRotation, 0.0f, transform.rotation.w);
+            transform.rotation = new Quaternion(0.0f, rightRotation, 0.0f, transform.rotation.w);
         }
         else
         {
-            transform.rotation = new Quaternion(0.0f, rightRotation, 0.0f, transform.rotation.w);
+            transform.rotation = new Quaternion(0.0f, leftRotation, 0.0f, transform.rotation.w);
         }
     }
 	

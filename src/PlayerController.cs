@@ -371,6 +371,8 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	public void PlayerDead() {
+		RunTimeData.isNoFatality = false;
+		isAlive = false;
 		isButtonRightPressed = isButtonLeftPressed = isButtonUpPressed = isButtonDownPressed = false;
 		cameraController.ForcedLock(transform.position.x, transform.position.y); 
 

@@ -119,6 +119,7 @@ public class HazardTests
         MosterLeftRightPhysics walker = Game.Body<MosterLeftRightPhysics>(0, 0);
         walker.gameObject.AddComponent<SpriteRenderer>();
         walker.speed = 1;
+        walker.rightRotation = 1;
         KillableBehaviour head = Game.Make("Head", walker.transform, "Untagged", typeof(BoxCollider2D), typeof(KillableBehaviour)).GetComponent<KillableBehaviour>();
         GameObject sting = Game.Make("Sting", walker.transform, "enemy", typeof(BoxCollider2D));
         MonsterJumpLeftRight jumper = Game.Body<MonsterJumpLeftRight>(2, 0);
@@ -138,9 +139,11 @@ public class HazardTests
         Engine.Step(5);
 
         Assert.True(walker.GetComponent<Rigidbody2D>().velocity.x < 0);
+        Assert.Equal(0, walker.transform.rotation.y);
         Game.Hit(walker, Game.Put<BoxCollider2D>(0, 0, "tile_left"), new Vector2(0, 0));
         Engine.Step(5);
         Assert.True(walker.GetComponent<Rigidbody2D>().velocity.x > 0);
+        Assert.True(walker.transform.rotation.y > 0);
         Assert.True(jumper.isLeftDirection);
         Game.Hit(jumper, Game.Put<BoxCollider2D>(0, 0, "tile_top"), new Vector2(2, 0));
         Assert.Equal("(-1.00, 2.00)", jumper.GetComponent<Rigidbody2D>().velocity.ToString());
@@ -164,8 +167,10 @@ public class HazardTests
 
         MonsterBehaviour monster = Game.Put<MonsterBehaviour>(0, 0);
         Game.Hit(monster, level.player, new Vector2(0, 0));
+        Engine.Step(5);
         Assert.Same(level.player.spriteDead, level.player.GetComponent<SpriteRenderer>().sprite);
-        Engine.Step(105);
+        Assert.False(RunTimeData.isNoFatality);
+        Engine.Step(100);
         Assert.NotSame(level, Game.level);
     }
 

@@ -32,6 +32,7 @@ public class HazardTests
             circler = Game.Put<RotateAround2>(2, 0);
             circler.degreePerSecond = 90;
             circler.isFrezee_Z = true;
+            circler.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 25));
             follower = Game.Put<RotateAroundDynamicTarget>(3, 0);
             follower.targetTransform = Game.Put<BoxCollider2D>(1, 0).transform;
             follower.rotationSpeed = 90;
@@ -46,7 +47,7 @@ public class HazardTests
         Assert.Equal("(2.00, 0.00, 0.00)", orbiter.transform.position.ToString());
         Assert.Equal("(-2.00, 0.00, 0.00)", physicsOrbiter.transform.position.ToString());
         Assert.Equal("(0.00, 2.00, 0.00)", circler.transform.position.ToString());
-        Assert.Equal(0, circler.transform.rotation.z);
+        Assert.Equal(25, circler.transform.eulerAngles.z, 0);
         Assert.Equal("(1.00, 2.00, 0.00)", follower.transform.position.ToString());
         Assert.Equal(0, follower.transform.rotation.z);
         Engine.Step(51);

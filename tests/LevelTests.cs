@@ -127,7 +127,7 @@ public class LevelTests
         Assert.False(player.GetComponent<Animator>().enabled);
         player.leftPointerDown();
         Assert.True(level.camera.isLeftDirection);
-        Assert.Equal(180, player.transform.rotation.y);
+        Assert.Equal(1, player.transform.rotation.y, 3);
         Engine.Step(30);
         Assert.Equal(-5, body.velocity.x, 3);
         player.leftPointerUp();

@@ -143,6 +143,11 @@ public class MenuTests
         });
         Engine.Step();
         Assert.Equal(2, buttons[0].GetComponentsInChildren<StarRotation>().Length);
+        RectTransform star = buttons[0].GetComponentInChildren<StarRotation>().GetComponent<RectTransform>();
+        string orbitStart = star.anchoredPosition.ToString();
+        Engine.Step(10);
+        Assert.NotEqual(orbitStart, star.anchoredPosition.ToString());
+        Assert.Equal(Screen.height / 10.0f, star.anchoredPosition.magnitude, 3);
         Assert.Empty(buttons[1].GetComponentsInChildren<StarRotation>());
         Assert.Equal(new[] { 1f, 1f, 0.5f }, System.Array.ConvertAll(buttons, b => b.GetComponent<Image>().color.r));
         background.scrollRect.horizontalNormalizedPosition = 0.5f;

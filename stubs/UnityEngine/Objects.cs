@@ -146,7 +146,19 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         Transform parentTransform;
         Vector3 local;
-        public Quaternion rotation = Quaternion.identity;
+        Quaternion unitRotation = Quaternion.identity;
+
+        /// <summary>Kept a unit quaternion when set, as the engine does; one too small to normalize
+        /// becomes the identity.</summary>
+        public Quaternion rotation
+        {
+            get { return unitRotation; }
+            set
+            {
+                float m = (float)Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+                unitRotation = m < 1e-5f ? Quaternion.identity : new Quaternion(value.x / m, value.y / m, value.z / m, value.w / m);
+            }
+        }
         public Vector3 localScale = Vector3.one;
 
         public Vector3 position

@@ -13,12 +13,14 @@ public class Water : MonoBehaviour {
 
 	private Transform[] points;
 	private float[] velocities;
+	private float[] heights;
 	private float restY;
 
 	// Use this for initialization
 	void Start () {
 		points = new Transform[pointCount];
 		velocities = new float[pointCount];
+		heights = new float[pointCount];
 		restY = transform.position.y;
 		float left = transform.position.x - width / 2;
 		for (int i = 0; i < pointCount; i++) {
@@ -33,7 +35,6 @@ public class Water : MonoBehaviour {
 			velocities[i] += -springConstant * (points[i].position.y - restY) - damping * velocities[i];
 			Raise(i, velocities[i]);
 		}
-		float[] heights = new float[pointCount];
 		for (int i = 0; i < pointCount; i++) {
 			heights[i] = points[i].position.y;
 		}

@@ -21,20 +21,20 @@ public class MonsterJumpLeftRight : MonoBehaviour
     {
         if(rigidbody_2D.velocity.x > 8 || rigidbody_2D.velocity.x < -8)
         {
-            rigidbody_2D.velocity = new Vector2(rigidbody_2D.velocity.normalized.x * 8, rigidbody_2D.velocity.y);
+            rigidbody_2D.velocity = new Vector2(Mathf.Sign(rigidbody_2D.velocity.x) * 8, rigidbody_2D.velocity.y);
         }
 
         if (transform.position.x < left)
         {
             isLeftDirection = false;
             rigidbody_2D.velocity = new Vector2(0, rigidbody_2D.velocity.y);
-            transform.rotation = new Quaternion(0, rightRotation, 0, 0);
+            transform.rotation = Quaternion.Euler(new Vector3(0, rightRotation, 0));
         }
         else if (transform.position.x > right)
         {
             isLeftDirection = true;
             rigidbody_2D.velocity = new Vector2(0, rigidbody_2D.velocity.y);
-            transform.rotation = new Quaternion(0, leftRotation, 0, 0);
+            transform.rotation = Quaternion.Euler(new Vector3(0, leftRotation, 0));
         }
 
         

@@ -38,7 +38,7 @@ public class MoveOnPlayerTouch : MonoBehaviour {
     {
         if (isTouched)
         {
-                rigidbody_2d.MovePosition(new Vector2(rigidbody_2d.position.x, rigidbody_2d.position.y - speed * Time.fixedDeltaTime));
+                rigidbody_2d.MovePosition(rigidbody_2d.position + (Vector2)directionValue * speed * Time.fixedDeltaTime);
         }
     }
 

@@ -35,9 +35,9 @@ public class PhysicsUpDownControlled : MonoBehaviour {
 				rigidbody_2d.AddForce(new Vector2 (0, forceValue), ForceMode2D.Impulse);
 				if (rigidbody_2d.position.y >= topPos) {
 					isActive = false;
-					// Only the top stop makes the body kinematic, holding it against gravity; the
-					// bottom and middle stops leave it dynamic.
+					// Each stop makes the body kinematic and still, holding it against gravity.
 					rigidbody_2d.isKinematic = true;
+					rigidbody_2d.velocity = new Vector2(0, 0);
 					rigidbody_2d.position = new Vector2(rigidbody_2d.position.x, topPos);
 				}
 				break;
@@ -45,6 +45,8 @@ public class PhysicsUpDownControlled : MonoBehaviour {
 				case DOWN:
 				if (rigidbody_2d.position.y <= bottomPos) {
 					isActive = false;
+					rigidbody_2d.isKinematic = true;
+					rigidbody_2d.velocity = new Vector2(0, 0);
 					rigidbody_2d.position = new Vector2(rigidbody_2d.position.x, bottomPos);
 				}
 				break;
@@ -53,6 +55,8 @@ public class PhysicsUpDownControlled : MonoBehaviour {
 				if (isUp) {
 					if (rigidbody_2d.position.y <= midPos) {
 					isActive = false;
+					rigidbody_2d.isKinematic = true;
+					rigidbody_2d.velocity = new Vector2(0, 0);
 					rigidbody_2d.position = new Vector2(rigidbody_2d.position.x, midPos);
 					}
 				}
@@ -60,6 +64,8 @@ public class PhysicsUpDownControlled : MonoBehaviour {
 					rigidbody_2d.AddForce(new Vector2 (0, forceValue), ForceMode2D.Impulse);
 					if (rigidbody_2d.position.y >= midPos) {
 						isActive = false;
+						rigidbody_2d.isKinematic = true;
+						rigidbody_2d.velocity = new Vector2(0, 0);
 						rigidbody_2d.position = new Vector2(rigidbody_2d.position.x, midPos);
 					}
 				}

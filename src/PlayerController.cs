@@ -110,7 +110,7 @@ public class PlayerController : MonoBehaviour {
 				}
 
 				if (rigidbody2DBody.velocity.y > playerSpeed || rigidbody2DBody.velocity.y < -playerSpeed) {
-					rigidbody2DBody.velocity = new Vector2(rigidbody2DBody.velocity.x, rigidbody2DBody.velocity.normalized.y*playerSpeed);
+					rigidbody2DBody.velocity = new Vector2(rigidbody2DBody.velocity.x, Mathf.Sign(rigidbody2DBody.velocity.y)*playerSpeed);
 				} 
 			}
 
@@ -126,11 +126,11 @@ public class PlayerController : MonoBehaviour {
 
 			if (isOnVehicle) {
 				if (Mathf.Abs(rigidbody2DBody.velocity.x) > playerSpeed + Mathf.Abs(rigidbody2DVehicle.velocity.x)) {
-					rigidbody2DBody.velocity = new Vector2(rigidbody2DBody.velocity.normalized.x * playerSpeed, rigidbody2DBody.velocity.y);
+					rigidbody2DBody.velocity = new Vector2(Mathf.Sign(rigidbody2DBody.velocity.x) * (playerSpeed + Mathf.Abs(rigidbody2DVehicle.velocity.x)), rigidbody2DBody.velocity.y);
 				}
 			} else {
 				if (Mathf.Abs(rigidbody2DBody.velocity.x) > playerSpeed) {
-					rigidbody2DBody.velocity = new Vector2(rigidbody2DBody.velocity.normalized.x*playerSpeed, rigidbody2DBody.velocity.y);
+					rigidbody2DBody.velocity = new Vector2(Mathf.Sign(rigidbody2DBody.velocity.x)*playerSpeed, rigidbody2DBody.velocity.y);
 				}
 			}
 

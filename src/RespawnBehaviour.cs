@@ -29,7 +29,7 @@ public class RespawnBehaviour : MonoBehaviour {
 
     private void OnTriggerEnter2D(Collider2D coll)
     {
-        if(coll.gameObject.name.Equals(tag_object))
+        if(coll.gameObject.tag.Equals(tag_object))
         {
             transform.position = new Vector3(x, y, transform.position.z);
         }

@@ -23,7 +23,7 @@ public class RotateAround2 : MonoBehaviour {
 
         orbitTarget = new Vector3(targetX, targetY, transform.position.z);
 
-        z_value = transform.rotation.z;
+        z_value = transform.rotation.eulerAngles.z;
     }
 
     // Update is called once per frame
@@ -34,7 +34,7 @@ public class RotateAround2 : MonoBehaviour {
 
         if (isFrezee_Z)
         {
-            transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y, z_value, transform.rotation.w);
+            transform.rotation = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, z_value));
         }
 
     }

@@ -30,13 +30,13 @@ public class RotateLeftRight : MonoBehaviour
       to = Quaternion.Euler(new Vector3(0, 0, maxAngle));
       // journeyLong is the angle in degrees left to turn, so speed is in degrees per second: from
       // 10 to maxAngle 40 at speed 15, the swing takes 2 s.
-      journeyLong = maxAngle - transform.rotation.eulerAngles.z;
+      journeyLong = Mathf.DeltaAngle(transform.rotation.eulerAngles.z, maxAngle);
     }
     else
     {
       from = transform.rotation;
       to = Quaternion.Euler(new Vector3(0, 0, minAngle));
-      journeyLong = transform.rotation.eulerAngles.z - minAngle;
+      journeyLong = Mathf.DeltaAngle(minAngle, transform.rotation.eulerAngles.z);
     }
 
     startTime = Time.time;
@@ -59,7 +59,7 @@ public class RotateLeftRight : MonoBehaviour
 
         from = transform.rotation;
         to = Quaternion.Euler(new Vector3(0, 0, minAngle));
-        journeyLong = transform.rotation.eulerAngles.z - minAngle;
+        journeyLong = Mathf.DeltaAngle(minAngle, transform.rotation.eulerAngles.z);
       }
       else
       {
@@ -67,7 +67,7 @@ public class RotateLeftRight : MonoBehaviour
 
         from = transform.rotation;
         to = Quaternion.Euler(new Vector3(0, 0, maxAngle));
-        journeyLong = maxAngle - transform.rotation.eulerAngles.z;
+        journeyLong = Mathf.DeltaAngle(transform.rotation.eulerAngles.z, maxAngle);
       }
 
       startTime = Time.time;

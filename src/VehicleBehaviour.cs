@@ -16,7 +16,7 @@ public class VehicleBehaviour : MonoBehaviour {
 	void FixedUpdate () {
 		if (Mathf.Abs(rigidbody_2d.velocity.x) > maxSpeed) {
 			rigidbody_2d.velocity = new Vector2(
-				rigidbody_2d.velocity.normalized.x * maxSpeed, rigidbody_2d.velocity.y);
+				Mathf.Sign(rigidbody_2d.velocity.x) * maxSpeed, rigidbody_2d.velocity.y);
 		}
 	}
 }

@@ -38,6 +38,7 @@ public class HazardTests
             follower.rotationSpeed = 90;
             swing = Game.Put<RotateLeftRight>(0, 0);
             swing.maxAngle = 40;
+            swing.minAngle = -20;
             swing.speed = 20;
             swing.isLeft = true;
         });
@@ -47,13 +48,15 @@ public class HazardTests
         Assert.Equal("(2.00, 0.00, 0.00)", orbiter.transform.position.ToString());
         Assert.Equal("(-2.00, 0.00, 0.00)", physicsOrbiter.transform.position.ToString());
         Assert.Equal("(0.00, 2.00, 0.00)", circler.transform.position.ToString());
-        Assert.Equal(25, circler.transform.eulerAngles.z, 0);
+        Assert.Equal(25, circler.transform.eulerAngles.z, 3);
         Assert.Equal("(1.00, 2.00, 0.00)", follower.transform.position.ToString());
         Assert.Equal(0, follower.transform.rotation.z);
         Engine.Step(51);
         Assert.Equal(40, swing.transform.eulerAngles.z, 1);
-        Engine.Step(100);
-        Assert.Equal(0, swing.transform.rotation.z, 3);
+        Engine.Step(150);
+        Assert.Equal(340, swing.transform.eulerAngles.z, 1);
+        Engine.Step(75);
+        Assert.Equal(10, swing.transform.eulerAngles.z, 1);
     }
 
     [Fact]
@@ -105,6 +108,9 @@ public class HazardTests
 
         respawning.transform.position = new Vector3(5, 5, 0);
         Game.Hit(respawning, Game.Put<BoxCollider2D>(0, 0, "water"), new Vector2(5, 5));
+        Assert.Equal("(1.00, 1.00, 0.00)", respawning.transform.position.ToString());
+        respawning.transform.position = new Vector3(5, 5, 0);
+        Game.Touch(respawning, Game.Put<BoxCollider2D>(0, 0, "water"));
         Assert.Equal("(1.00, 1.00, 0.00)", respawning.transform.position.ToString());
         Game.Hit(breaking, Game.Put<BoxCollider2D>(0, 0, "wood_spikes"), new Vector2(0, 0));
         Engine.Step();
@@ -265,7 +271,7 @@ public class HazardTests
             cart.maxRightPos = 1;
         });
         Assert.Equal(200, cart.wheel1.motor.motorSpeed);
-        car.GetComponent<Rigidbody2D>().velocity = new Vector2(-5, 0);
+        car.GetComponent<Rigidbody2D>().velocity = new Vector2(-5, 4);
         cart.transform.position = new Vector3(1.5f, 0, 0);
         Engine.Step();
         Assert.Equal(-3, car.GetComponent<Rigidbody2D>().velocity.x, 3);

@@ -136,6 +136,10 @@ public class LevelTests
         Assert.False(player.isLanded);
         Assert.Equal(8, body.velocity.y, 3);
         Assert.True(player.GetComponents<AudioSource>()[0].isPlaying);
+        player.rightPointerDown();
+        Engine.Step(12);
+        Assert.Equal(5, body.velocity.x, 3);
+        player.rightPointerUp();
         player.DownPointerDown();
         Assert.Equal(0, body.velocity.y, 3);
         Game.Hit(player, Game.Make("Ground", null, "tile_top", typeof(BoxCollider2D)).transform, new Vector2(0, 0.5f));
@@ -154,8 +158,13 @@ public class LevelTests
         Game.Hit(player, platform.transform, new Vector2(0, 0.5f), "OnCollisionStay2D");
         Assert.True(player.isLanded);
         player.upTouchDown();
-        Game.Hit(player, Game.Make("Car", null, "vehicle", typeof(BoxCollider2D), typeof(Rigidbody2D)).transform, new Vector2(0, 0));
+        Rigidbody2D car = Game.Make("Car", null, "vehicle", typeof(BoxCollider2D), typeof(Rigidbody2D)).GetComponent<Rigidbody2D>();
+        Game.Hit(player, car, new Vector2(0, 0));
         Assert.True(player.isLanded);
+        car.velocity = new Vector2(2, 0);
+        player.rightPointerDown();
+        Engine.Step(30);
+        Assert.Equal(7, body.velocity.x, 3);
     }
 
     [Fact]
@@ -172,6 +181,10 @@ public class LevelTests
         Assert.Equal(0, body.gravityScale);
         Engine.Step(10);
         Assert.True(body.velocity.y > 0);
+        player.rightPointerDown();
+        Engine.Step(20);
+        Assert.Equal(5, body.velocity.y, 3);
+        player.rightPointerUp();
         float y = player.transform.position.y;
         Assert.True(y > 1);
         player.upTouchUp();

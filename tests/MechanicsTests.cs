@@ -89,7 +89,7 @@ public class MechanicsTests
             physicsUpDown.right = "leverRight";
             physicsUpDown.isLeverLeft = true;
             physicsUpDown.controlledObject = Game.Put<PhysicsUpDownControlled>(0, 0, "Untagged", typeof(Rigidbody2D));
-            physicsUpDown.controlledObject.bottomPos = -100;
+            physicsUpDown.controlledObject.bottomPos = -3;
             physicsUpDown.controlledObject.topPos = 1;
             physicsUpDown.controlledObject.forceValue = 1;
             physicsUpDown.controlledObject.speed = 3;
@@ -119,10 +119,14 @@ public class MechanicsTests
         leftRight.LeverAct();
         physicsLeftRight.LeverAct();
         physicsUpDown.LeverAct();
-        Engine.Step(60);
+        Engine.Step();
+        Assert.True(physicsUpDown.controlledObject.transform.position.y < 1);
+        Engine.Step(59);
         Assert.Equal(0, leftRight.controlledObject.transform.localPosition.x);
         Assert.Equal(-2, physicsLeftRight.controlledObject.transform.position.x);
         Assert.InRange(physicsUpDown.controlledObject.GetComponent<Rigidbody2D>().velocity.y, -3.2f, -3f);
+        Engine.Step(30);
+        Assert.Equal(-3, physicsUpDown.controlledObject.transform.position.y);
     }
 
     [Fact]

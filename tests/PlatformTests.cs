@@ -77,7 +77,7 @@ public class PlatformTests
         MoveVerticalPhysics elevator = null;
         PlatformActivator activator = null;
         MoveLeftRightPhysic pusher = null;
-        MoveOnPlayerTouch sinking = null;
+        MoveOnPlayerTouch rising = null;
         MoveOnPlayerTouch2 sliding = null;
         BalanceBehaviour balance = null;
         PlatformInteractable upright = null;
@@ -101,8 +101,9 @@ public class PlatformTests
             pusher = Game.Put<MoveLeftRightPhysic>(0, 0, "Untagged", typeof(Rigidbody2D));
             pusher.GetComponent<Rigidbody2D>().gravityScale = 0;
             pusher.speed = 2;
-            sinking = Game.Body<MoveOnPlayerTouch>(0, 0);
-            sinking.speed = 1;
+            rising = Game.Body<MoveOnPlayerTouch>(0, 0);
+            rising.speed = 1;
+            rising.direction = MoveOnPlayerTouch.UP;
             sliding = Game.Put<MoveOnPlayerTouch2>(0, 0);
             sliding.direction = MoveOnPlayerTouch2.RIGHT;
             sliding.speed = 1;
@@ -110,6 +111,7 @@ public class PlatformTests
             for (int i = 0; i < 2; i++)
                 Game.Body<MoveOnPlayerTouch>(0, 0).transform.parent = balance.transform;
             balance.transform.GetChild(0).GetComponent<MoveOnPlayerTouch>().speed = 1;
+            balance.transform.GetChild(0).GetComponent<MoveOnPlayerTouch>().direction = MoveOnPlayerTouch.DOWN;
             upright = Game.Put<PlatformInteractable>(0, 0, "Untagged", typeof(Rigidbody2D));
             dropping = Game.Body<Rigidbody2DBehaviour>(0, 0);
             dropping.GetComponent<Rigidbody2D>().isKinematic = true;
@@ -124,7 +126,7 @@ public class PlatformTests
         Assert.Equal(0, elevator.transform.position.y);
         Assert.Equal(0, pusher.transform.position.x);
 
-        foreach (Component trigger in new Component[] { liftTrigger, activator, sinking, balance.transform.GetChild(0), holding })
+        foreach (Component trigger in new Component[] { liftTrigger, activator, rising, balance.transform.GetChild(0), holding })
             Game.Touch(trigger, player);
         foreach (Component body in new Component[] { pusher, sliding })
             Game.Hit(body, player, new Vector2(0, 0));
@@ -133,7 +135,7 @@ public class PlatformTests
         Assert.Equal(2, lift.transform.position.y, 1);
         Assert.Equal(1, elevator.transform.position.y, 1);
         Assert.True(pusher.transform.position.x > 0.5f);
-        Assert.Equal(-0.5f, sinking.transform.position.y, 1);
+        Assert.Equal(0.5f, rising.transform.position.y, 1);
         Assert.Equal(0.5f, sliding.transform.position.x, 1);
         Assert.Equal(-0.5f, balance.transform.GetChild(0).localPosition.y, 1);
         Assert.Equal(0.5f, balance.transform.GetChild(1).localPosition.y, 1);
@@ -142,13 +144,13 @@ public class PlatformTests
         Assert.Equal(0.5f, dropping.GetComponent<Rigidbody2D>().centerOfMass.x);
         Assert.True(holding.GetComponent<Rigidbody2D>().isKinematic);
 
-        Game.Touch(sinking, player, "OnTriggerExit2D");
+        Game.Touch(rising, player, "OnTriggerExit2D");
         Game.Touch(holding, player, "OnTriggerExit2D");
         Game.Hit(pusher, Game.Put<BoxCollider2D>(0, 0, "tile_left"), new Vector2(0, 0));
         Game.Hit(dropping, Game.Put<BoxCollider2D>(0, 0, "platform"), new Vector2(0, 0), "OnCollisionExit2D");
-        float sunk = sinking.transform.position.y, pushed = pusher.transform.position.x;
+        float risen = rising.transform.position.y, pushed = pusher.transform.position.x;
         Engine.Step(25);
-        Assert.Equal(sunk, sinking.transform.position.y);
+        Assert.Equal(risen, rising.transform.position.y);
         Assert.True(pusher.transform.position.x < pushed);
         Assert.Equal(0, elevator.transform.position.y, 1);
         Assert.False(holding.GetComponent<Rigidbody2D>().isKinematic);

@@ -194,6 +194,14 @@ namespace UnityEngine
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public static float Max(float a, float b) { return Math.Max(a, b); }
+        /// <summary>1 for zero or more, else -1.</summary>
+        public static float Sign(float f) { return f >= 0 ? 1 : -1; }
+        /// <summary>The shortest turn from current to target in degrees, in (-180, 180].</summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            float delta = ((target - current) % 360 + 360) % 360;
+            return delta > 180 ? delta - 360 : delta;
+        }
         public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
         public static bool Approximately(float a, float b)
         {

@@ -29,6 +29,7 @@ public class CameraController : MonoBehaviour {
 
 	void Start(){
 		Debug.Log ("isResumeGame " + RunTimeData.isResumeGame);
+		widthQuarter = Screen.width*1.0f/Screen.height*1.0f/4.0f*6;
 		if (RunTimeData.isResumeGame) {
 			ResumeGame();
 			transform.position = new Vector3 (targetPlayer.position.x - widthQuarter, targetPlayer.position.y, transform.position.z);
@@ -38,8 +39,6 @@ public class CameraController : MonoBehaviour {
 		else {
 			transform.position = new Vector3 (0, targetPlayer.position.y, transform.position.z);
 		}
-
-		widthQuarter = Screen.width*1.0f/Screen.height*1.0f/4.0f*6;
 	}
 
 	void FixedUpdate () {

@@ -237,6 +237,7 @@ public class GameData {
         {
             AdRequest request = new AdRequest.Builder().Build();
 
+            interstitial.AdLoaded -= HandleAdLoaded;
             interstitial.AdLoaded += HandleAdLoaded;
             interstitial.LoadAd(request);
         }

@@ -18,7 +18,7 @@ public class JumpOnCollision : MonoBehaviour {
 		if (rigidbody_2D.velocity.y < 0) {
 			transform.rotation = Quaternion.Euler (new Vector3(0, 0, downRotation));
 		} else {
-			transform.rotation = Quaternion.Euler (new Vector3(0, 0, 0));
+			transform.rotation = Quaternion.Euler (new Vector3(0, 0, upRotation));
 		}
 	}
 

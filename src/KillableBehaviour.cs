@@ -59,6 +59,6 @@ public class KillableBehaviour : MonoBehaviour {
 	}
 
 	void Dead() {
-		Destroy (gameObject);
+		Destroy (transform.parent.gameObject);
 	}
 }

@@ -209,7 +209,7 @@ public class PlayerController : MonoBehaviour {
 
 				//don't play clip together. it would be to loud. e.g: spike and negative beep
 				if (GameData.IsPlaySoundEffect()) {
-					if (coll.gameObject.tag.Equals("wood_spikes") || coll.gameObject.tag.Equals("spike_respawner")) {
+					if (coll.gameObject.tag.Equals("spikes") || coll.gameObject.tag.Equals("spike_respawner")) {
 						audioSource_.clip = GameData.spikeKillClip;
 					} else 
 						audioSource_.clip = GameData.negativeBeepClip;

@@ -124,7 +124,7 @@ public class HazardTests
         GameData.LoadData();
         Level level = Game.Play(1);
         MosterLeftRightPhysics walker = Game.Body<MosterLeftRightPhysics>(0, 0);
-        walker.gameObject.AddComponent<SpriteRenderer>();
+        SpriteRenderer walkerSprite = walker.gameObject.AddComponent<SpriteRenderer>();
         walker.speed = 1;
         walker.rightRotation = 1;
         KillableBehaviour head = Game.Make("Head", walker.transform, "Untagged", typeof(BoxCollider2D), typeof(KillableBehaviour)).GetComponent<KillableBehaviour>();
@@ -169,7 +169,7 @@ public class HazardTests
         Assert.Null(walker.GetComponent<Rigidbody2D>());
         Assert.DoesNotContain(sting, Game.Objects());
         Engine.Step(60);
-        Assert.Equal(0, walker.GetComponent<SpriteRenderer>().color.a);
+        Assert.Equal(0, walkerSprite.color.a);
         Assert.DoesNotContain(head.gameObject, Game.Objects());
 
         MonsterBehaviour monster = Game.Put<MonsterBehaviour>(0, 0);

@@ -134,6 +134,7 @@ public class HazardTests
         jumper.right = 1;
         jumper.jumpForceX = 50;
         jumper.jumpForceY = 100;
+        jumper.leftRotation = 90;
         MonsterMoveLeftRightPhysics pacer = Game.Body<MonsterMoveLeftRightPhysics>(-2, 0);
         pacer.speed = 2;
         pacer.leftPos = -1;
@@ -152,6 +153,7 @@ public class HazardTests
         Assert.True(walker.GetComponent<Rigidbody2D>().velocity.x > 0);
         Assert.True(walker.transform.rotation.y > 0);
         Assert.True(jumper.isLeftDirection);
+        Assert.Equal(90, jumper.transform.eulerAngles.y, 1);
         Game.Hit(jumper, Game.Put<BoxCollider2D>(0, 0, "tile_top"), new Vector2(2, 0));
         Assert.Equal("(-1.00, 2.00)", jumper.GetComponent<Rigidbody2D>().velocity.ToString());
         Assert.True(pacer.GetComponent<Rigidbody2D>().velocity.x > 0);

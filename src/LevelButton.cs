@@ -34,26 +34,26 @@ public class LevelButton : MonoBehaviour {
 				switch (scoreData.totalStar) {
 				case 1:
 					GameObject starImage = Instantiate(Resources.Load ("star_map_level")) as GameObject;
-					(starImage.GetComponent<RectTransform>() as RectTransform).parent = rectTransform;
+					starImage.GetComponent<RectTransform>().parent = rectTransform;
 					starImage.GetComponent<StarRotation>().elapsedTime = Random.Range (0, 9);
 					break;
 				case 2:
 					int randomIndex = Random.Range (0,9);
 					starImage = Instantiate(Resources.Load ("star_map_level")) as GameObject;
-					(starImage.GetComponent<RectTransform>() as RectTransform).parent = rectTransform;
+					starImage.GetComponent<RectTransform>().parent = rectTransform;
 					starImage.GetComponent<StarRotation>().elapsedTime = 0.0f;
 					starImage = Instantiate(Resources.Load ("star_map_level")) as GameObject;
-					(starImage.GetComponent<RectTransform>() as RectTransform).parent = rectTransform;
+					starImage.GetComponent<RectTransform>().parent = rectTransform;
 					starImage.GetComponent<StarRotation>().elapsedTime = 4.5f;
 					break;
 				case 3:
 					starImage = Instantiate(Resources.Load ("star_map_level")) as GameObject;
-					(starImage.GetComponent<RectTransform>() as RectTransform).parent = rectTransform;
+					starImage.GetComponent<RectTransform>().parent = rectTransform;
 					starImage = Instantiate(Resources.Load ("star_map_level")) as GameObject;
-					(starImage.GetComponent<RectTransform>() as RectTransform).parent = rectTransform;
+					starImage.GetComponent<RectTransform>().parent = rectTransform;
 					starImage.GetComponent<StarRotation>().elapsedTime = 3.0f;
 					starImage = Instantiate(Resources.Load ("star_map_level")) as GameObject;
-					(starImage.GetComponent<RectTransform>() as RectTransform).parent = rectTransform;
+					starImage.GetComponent<RectTransform>().parent = rectTransform;
 					starImage.GetComponent<StarRotation>().elapsedTime = 6.0f;
 					break;
 				}
